@@ -1,0 +1,51 @@
+using UnityEngine;
+
+[AddComponentMenu ("Camera-Control/Mouse Look")]
+public class MouseLook : MonoBehaviour {
+
+	public enum RotationAxes {MouseXAndY = 0, MouseX = 1, MouseY = 2}
+	public RotationAxes axes = RotationAxes.MouseXAndY;
+
+	public float sensitivityX = 15F;
+	public float sensitivityY = 15F;
+	public float minimumX = -360F;
+	public float maximumX = 360F;
+	public float minimumY = -60F;
+	public float maximumY = 60F;
+	float rotationY = 0F;
+
+	void Update ()
+	{
+		if (axes == RotationAxes.MouseXAndY) {
+			// Yaw is read back from the transform each frame; pitch lives in rotationY so it can
+			// be clamped without 0/360 wrap. With sensitivity 15 and axis 0.2 it turns 3 degrees.
+			float rotationX = transform.localEulerAngles.y + Input.GetAxis ("Mouse X") * sensitivityX;
+			
+			rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+			rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
+			
+			// Pitch is negated so moving the mouse up looks up.
+			transform.localEulerAngles = new Vector3(-rotationY, rotationX, 0);
+		}
+		else if (axes == RotationAxes.MouseX) {
+			transform.Rotate(0, Input.GetAxis("Mouse X") * sensitivityX, 0);
+		}
+		else {
+			rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
+			rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
+			
+			// Keeps the current yaw and changes pitch only.
+			transform.localEulerAngles = new Vector3(-rotationY, transform.localEulerAngles.y, 0);
+		}
+	}
+	
+	/// <summary>
+	/// Freezing rotation keeps physics from turning the body against the mouse.
+	/// </summary>
+	void Start ()
+	{
+		// Make the rigid body not change rotation
+		if (rigidbody)
+			rigidbody.freezeRotation = true;
+	}
+}
