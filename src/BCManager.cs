@@ -69,6 +69,7 @@ public class BCManager : MonoBehaviour
 
     private static void StartBc(BC bc)
     {
+        Running.Add(bc); // Stop removes it again
         CreateAndStartBCMB(bc);
     }
 

@@ -6,6 +6,8 @@ public class P_PauseMenu : GuiALRORIO<P_PauseMenu>
     public void Continue()
     {
         ALRORIOSingleton<ReferenceManager>.I.player.UnPauseGame();
+        // Cleared as MainMenu does, or the next Update pauses again.
+        ALRORIOSingleton<ReferenceManager>.I.player.paused = false;
     }
     public void MainMenu()
     {        

@@ -26,13 +26,13 @@ public class ScoreSystem : MonoBehaviour
 	{
 
 		timeLeft = ALRORIOSingleton<MinuteCounter>.I.timer;
-		// A level with no Star3Time uses 5 for three stars and 3 for two.
+		// A level with no star times uses 5 for three stars and 3 for two.
 		if (timeLeft > (ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time > 0f ? ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time : 5))
 		{
 			starsCnt = 3;
 			ALRORIOSingleton<P_ScoreScreen>.I.gradeText.text = "Pro Trucker";
 		}
-		else if (timeLeft >= (ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time > 0f ? ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star3Time : 3))
+		else if (timeLeft >= (ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star2Time > 0f ? ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.Star2Time : 3))
 		{
 			starsCnt = 2;
 			ALRORIOSingleton<P_ScoreScreen>.I.gradeText.text = "Good Trucker";
