@@ -17,6 +17,8 @@ public static class Program
 		if (url >= 0 && url + 1 < args.Length)
 			Application.absoluteURL = args[url + 1];
 		Scene.Load();
+		// The first frame starts the scene before any input
+		Host.Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
