@@ -50,4 +50,19 @@ public class CoroutineManagerTests
 		bca.Stop();
 		Assert.Equal("complete stopped", outcome);
 	}
+
+	[Fact]
+	public void MisusesThrowAndEndedBcmbsAreReused()
+	{
+		Assert.Throws<System.Exception>(() => new BC().Pause());
+		BC bc = null;
+		BCManager.Begin(ref bc, Count(3), null);
+		Assert.Throws<System.Exception>(() => bc.Resume());
+		BCMB first = bc.Bcmb;
+		Host.Run(0.2f);
+		Assert.False(first.enabled);
+		BCManager.Begin(ref bc, Count(3), null);
+		Assert.Same(first, bc.Bcmb);
+		Assert.True(first.enabled);
+	}
 }

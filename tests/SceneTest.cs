@@ -22,7 +22,7 @@ public abstract class SceneTest
 	}
 
 	// What the action prints, such as the links it opens
-	protected static string Output(Action action)
+	public static string Output(Action action)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();

@@ -54,12 +54,6 @@ namespace UnityEngine
 		{
 			parameters[name] = value;
 		}
-
-		public int GetInteger(string name)
-		{
-			object value;
-			return parameters.TryGetValue(name, out value) ? (int)value : 0;
-		}
 	}
 
 	public sealed class NavMeshAgent : Behaviour
