@@ -118,8 +118,8 @@ public class AI_Flee : MonoBehaviour {
 		while (Vector3.Distance (npc.destination, transform.position) > 2.0f) 
 		{
 			RaycastHit rch;
-			// Cast from 2 units up; any hit ends the move early.
-			if (Physics.Linecast(transform.position + Vector3.up * 2, npc.destination, out rch))
+			// Cast from 2 units up; any hit outside layer 9 ends the move early.
+			if (Physics.Linecast(transform.position + Vector3.up * 2, npc.destination, out rch, layerMask))
 					{
 					break;
 					}

@@ -13,6 +13,7 @@ public class BCManager : MonoBehaviour
         if (I != null)
         {
             Destroy(gameObject);
+            return;
         }
         I = this;
         ThisGo = gameObject;

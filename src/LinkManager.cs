@@ -60,15 +60,15 @@ public class LinkManager : ALRORIOSingleton<LinkManager> {
 		// address.
 		if (Application.absoluteURL.Contains("bratalin.com") || Application.absoluteURL.Contains("https://www.flashgamelicense.com") || Application.absoluteURL.Contains("http://www.flashgamelicense.com"))return;
 
-		// The page URL is put into utm_source as it is, without escaping.
-		Application.OpenURL("http://www.bratalin.com/?utm_source=" + currentURL + "&utm_medium=CPC&utm_content=PRELOADER&utm_campaign=18_WHEELER_GAME");
+		// The page URL is escaped into utm_source.
+		Application.OpenURL("http://www.bratalin.com/?utm_source=" + Uri.EscapeDataString(currentURL) + "&utm_medium=CPC&utm_content=PRELOADER&utm_campaign=18_WHEELER_GAME");
 	}
 
 	public void ClickedLogo()
 	{
 		if (Application.absoluteURL.Contains("bratalin.com") || Application.absoluteURL.Contains("https://www.flashgamelicense.com") || Application.absoluteURL.Contains("http://www.flashgamelicense.com"))return;
 
-		Application.OpenURL("http://www.bratalin.com/?utm_source=" + currentURL + "&utm_medium=CPC&utm_content=BRATALIN_LOGO&utm_campaign=18_WHEELER_GAME");
+		Application.OpenURL("http://www.bratalin.com/?utm_source=" + Uri.EscapeDataString(currentURL) + "&utm_medium=CPC&utm_content=BRATALIN_LOGO&utm_campaign=18_WHEELER_GAME");
 	}
 
 	public void ClickedFaceBook()

@@ -40,6 +40,8 @@ public class P_HighScores : GuiALRORIO<P_HighScores>
         List<dreamloLeaderBoard.Score> scoreList = dl.ToListHighToLow();
         //this is our gridfor the new high scores
         UIGrid grid = gridParent.GetComponent<UIGrid>();
+        // Rows from an earlier visit are removed first
+        NGUITools.DestroyChildren(gridParent);
         //this is how many allowed on leader board
         int playersAllowed = 10;
         int count = 0;

@@ -67,8 +67,7 @@ public class P_VehicleSelection : GuiALRORIO<P_VehicleSelection> {
 	}
 
 	/// <summary>
-	/// Copies world position but local rotation from the level's starting transform; the two only
-	/// agree while that transform has no rotated parent.
+	/// Copies the world position and rotation of the level's starting transform.
 	/// </summary>
 	public void PlaceVehicleAtStartingPosition()
 	{
@@ -76,7 +75,7 @@ public class P_VehicleSelection : GuiALRORIO<P_VehicleSelection> {
 			ALRORIOSingleton<P_Levels>.I.startingPosition.position;
 		
 		ALRORIOSingleton<VehicleSelection>.I.SelectedVehicle.transform.rotation =
-			ALRORIOSingleton<P_Levels>.I.startingPosition.localRotation;
+			ALRORIOSingleton<P_Levels>.I.startingPosition.rotation;
 	}
 
 	public void EnableSelectedVehicle()

@@ -13,7 +13,7 @@ public class RotateObject : MonoBehaviour
 	}
 	public void Update ()
 	{
-		// Adds 90 degrees on Z on every frame, together with the frame-scaled Y turn.
-		transform.Rotate(0f, rotateSpeed * Time.deltaTime, 90f);
+		// Turns 90 degrees a second on Z, together with the Y turn.
+		transform.Rotate(0f, rotateSpeed * Time.deltaTime, 90f * Time.deltaTime);
 	}
 }

@@ -73,6 +73,16 @@ public static class NGUITools
 		go.transform.localScale = Vector3.one;
 		return go;
 	}
+
+	// Takes the children off at once, then destroys them
+	public static void DestroyChildren(this Transform t)
+	{
+		foreach (Transform child in t.children.ToArray())
+		{
+			child.parent = null;
+			Object.Destroy(child.gameObject);
+		}
+	}
 }
 
 public class EventDelegate

@@ -199,7 +199,7 @@ public class ComponentTests
 		Assert.Equal(999999, rng.randomValue);
 		Assert.Same(rng, Audio_RNG.Instance);
 		Host.Frame();
-		Assert.Equal(new[] { 0, 25 / 60f, 90 }, new[] { rotate.transform.localEulerAngles.x, rotate.transform.localEulerAngles.y, rotate.transform.localEulerAngles.z }, new FloatNear());
+		Assert.Equal(new[] { 0, 25 / 60f, 90 / 60f }, new[] { rotate.transform.localEulerAngles.x, rotate.transform.localEulerAngles.y, rotate.transform.localEulerAngles.z }, new FloatNear());
 		box.SendMessage("OnCollisionEnter", new Collision(creature));
 		Assert.True(creature);
 		Host.Frame();

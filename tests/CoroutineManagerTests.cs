@@ -32,6 +32,9 @@ public class CoroutineManagerTests
 		BCManager.Begin(ref bc, Count(5), null);
 		Host.Frame();
 		Assert.Equal(new[] { 1, 2 }, seen);
+		BCManager manager = BCManager.I;
+		new GameObject("BCManager").AddComponent<BCManager>(); // a second one destroys itself
+		Assert.Same(manager, BCManager.I);
 		Assert.Contains(bc, BCManager.Running);
 		bc.Pause();
 		Host.Run(0.1f);

@@ -89,6 +89,9 @@ public class MenuScreenTests : SceneTest
 		P_HighScores.I.Back();
 		Host.Run(0.5f);
 		Assert.Equal(new[] { "P_MainMenu" }, Shown());
+		P_MainMenu.I.HighScores();
+		Host.Run(0.5f);
+		Assert.Equal(20, P_HighScores.I.gridParent.GetComponentsInChildren<UILabel>().Length);
 	}
 
 	[Fact]

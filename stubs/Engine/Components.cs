@@ -101,6 +101,11 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			return false;
 		}
+
+		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask)
+		{
+			return Linecast(start, end, out hitInfo);
+		}
 	}
 
 	public class Collision
