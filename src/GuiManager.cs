@@ -20,9 +20,7 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
 
         // Only active PanelTween objects are found. All fade out, then the newest saved group
         // fades in and is popped.
-        var allPanels = FindObjectsOfType(typeof(PanelTween));
-
-        foreach(PanelTween panel in allPanels)
+        foreach(PanelTween panel in FindObjectsOfType(typeof(PanelTween)))
         {
             panel.FadePanelOut(0.3f);
         }
@@ -60,7 +58,7 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
 
     public void FadeOutAll()
     {
-        foreach (PanelTween panel in FindObjectsOfType(typeof(PanelTween)).Cast<PanelTween>())
+        foreach (PanelTween panel in FindObjectsOfType(typeof(PanelTween)))
         {
             panel.FadePanelOut(0.3f);
         }
