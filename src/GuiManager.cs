@@ -22,12 +22,12 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
         // fades in and is popped.
         foreach(PanelTween panel in FindObjectsOfType(typeof(PanelTween)))
         {
-            panel.FadePanelOut(0.3f);
+            panel.FadePanelOut();
         }
 
         foreach (var panel in LastWindows[LastWindows.Count - 1])
         {
-            panel.FadePanelIn(0.3f);
+            panel.FadePanelIn();
         }
         LastWindows.RemoveAt(LastWindows.Count - 1);
     }
@@ -44,7 +44,7 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
     {
         foreach (var panel in panels)
         {
-            panel.FadePanelIn(0.3f);
+            panel.FadePanelIn();
         }
     }
 
@@ -52,7 +52,7 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
     {
         foreach(var panel in panels)
         {
-            panel.FadePanelOut(0.3f);
+            panel.FadePanelOut();
         }
     }
 
@@ -60,7 +60,7 @@ public class GuiManager : ALRORIOSingleton<GuiManager>
     {
         foreach (PanelTween panel in FindObjectsOfType(typeof(PanelTween)))
         {
-            panel.FadePanelOut(0.3f);
+            panel.FadePanelOut();
         }
     }
 }
