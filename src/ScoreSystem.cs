@@ -68,7 +68,7 @@ public class ScoreSystem : MonoBehaviour
 				return;
 			}else if (PlayerPrefs.GetInt("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui) < roundScore)
 			{
-				PlayerPrefs.SetInt("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui.ToString(), roundScore);
+				PlayerPrefs.SetInt("LevelGui " + ALRORIOSingleton<P_Levels>.I.CurrentLevelGui, roundScore);
 				
 			}
 			
